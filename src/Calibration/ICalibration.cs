@@ -1,0 +1,9 @@
+namespace SensorConfigPlugin.Calibration
+{
+    public interface ICalibration
+    {
+        void DoCalibrate();
+
+        void StopCalibrate();
+    }
+}
