@@ -1,4 +1,3 @@
-using gdGCSPlugins.Events;
 using MavLinkNet;
 using SpeechEngine;
 using gdGCS;
@@ -60,7 +59,7 @@ namespace SensorConfigPlugin.Calibration
             try
             {
                 // Calibrate!
-                if ( MainView.MavConnection.DoCommand( MavCmd.PREFLIGHT_CALIBRATION , 1 , 0 , 0 , 0 , 0 , 0 , 0 ) )
+                if ( MainView.MavConnection.DoCommand( MavCmd.MAV_CMD_PREFLIGHT_CALIBRATION , 1 , 0 , 0 , 0 , 0 , 0 , 0 ) )
                 {
                     // Everyting is fine so far, the calibration message have been sent
                     // Next step is to wait for the UAV's feedback after the calibration process is started that process takes some seconds
@@ -102,7 +101,7 @@ namespace SensorConfigPlugin.Calibration
             // Ack Message
             if ( packet is UasCommandAck ack )
             {
-                if ( ack.Command != MavCmd.PREFLIGHT_CALIBRATION )
+                if ( ack.Command != MavCmd.MAV_CMD_PREFLIGHT_CALIBRATION )
                     return;
 
                 // If we are here it means that we have a calibration acknowledgement from the UAV - the process has been started - so update the UI

@@ -1,5 +1,4 @@
 using gdGCS;
-using gdGCSPlugins.Events;
 using MavLinkNet;
 using System.Windows.Forms;
 using DarkUI.Forms;
@@ -43,7 +42,7 @@ namespace SensorConfigPlugin.Calibration
             try
             {
                 MainView.MavConnection.DoCommandFast(
-                    MavCmd.PREFLIGHT_CALIBRATION ,
+                    MavCmd.MAV_CMD_PREFLIGHT_CALIBRATION ,
                     0 ,
                     0 ,
                     0 ,
