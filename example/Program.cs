@@ -1,12 +1,13 @@
 // The host's part for trying the plug-in: the GDGCS main window loads it with its menu item,
 // and the stand-in link to the vehicle takes the vehicle's messages from standard input, one a line.
-// Started with "offline" there is no link.
+// Started with "offline" there is no link; with "window" the host shows the plug-in's calibration window instead.
 using GDPlugin;
 using gdGCS;
 using gdGCS.GDMavlink;
 using SensorConfigPlugin;
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -22,14 +23,24 @@ namespace SensorCalibrationExample
                 MainView.MavConnection = new MAVConnection();
 
             MainView mainView = MainView.GetInstance();
-            IPlugin plugin = new SensorConfig();
-            string[] menuPath = plugin.MenuPath.Split('/');
-            var menu = new ToolStripMenuItem(menuPath[0]);
-            menu.DropDownItems.Add(menuPath[1], (Image)plugin.Icon, (s, e) => plugin.Run());
-            mainView.MainMenuStrip.Items.Add(menu);
+            Form window = mainView;
+            if (args.Contains("window"))
+            {
+                window = new SensorConfigForm(mainView, Path.GetDirectoryName(typeof(SensorConfig).Assembly.Location));
+                if (window.IsDisposed)
+                    return;
+            }
+            else
+            {
+                IPlugin plugin = new SensorConfig();
+                string[] menuPath = plugin.MenuPath.Split('/');
+                var menu = new ToolStripMenuItem(menuPath[0]);
+                menu.DropDownItems.Add(menuPath[1], (Image)plugin.Icon, (s, e) => plugin.Run());
+                mainView.MainMenuStrip.Items.Add(menu);
+            }
 
-            mainView.Shown += (s, e) => new Thread(() => ReadVehicle(mainView)) { IsBackground = true }.Start();
-            Application.Run(mainView);
+            window.Shown += (s, e) => new Thread(() => ReadVehicle(window)) { IsBackground = true }.Start();
+            Application.Run(window);
         }
 
         // hands each line to the link on the window's thread

@@ -4,7 +4,7 @@ using DarkUI.Controls;
 
 namespace SensorConfigPlugin
 {
-    public partial class SensorConfigUI : DarkUI.Forms.DarkForm
+    public partial class SensorConfigForm : DarkUI.Forms.DarkForm
     {
 
         private IContainer components = new Container();

@@ -10,14 +10,17 @@ using System;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
+using ORIENTATION_INFO = SensorConfigPlugin.SensorConfigUI.ORIENTATION_INFO;
 
 namespace SensorConfigPlugin
 {
-    public partial class SensorConfigUI : DarkForm
+    public partial class SensorConfigForm : DarkForm, ICalibrationParent
     {
-        public enum ORIENTATION_INFO { TOP=0, BOTTOM, UP, DOWN, LEFT, RIGHT }
+        private IPluginInterface pluginInterface;
+        private string pluginPath;
+        private ICalibration activeCalibration;
 
-        public SensorConfigUI(IPluginInterface pluginInterface, string pluginPath)
+        public SensorConfigForm(IPluginInterface pluginInterface, string pluginPath)
         {
             InitializeComponentInner();
 
@@ -34,6 +37,8 @@ namespace SensorConfigPlugin
             this.pluginPath = pluginPath;
 
             this.FormClosing += SensorConfigUI_FormClosing;
+            // the tabs are locked while a calibration runs; a disabled tab control would lock its Stop buttons too
+            this.navigationTabControl.Selecting += (s, e) => e.Cancel = !this.accelCalibrateButton.Enabled;
 
             this.Icon = Icon.FromHandle(Properties.Resources.sensor_calibration.GetHicon());
             this.BackColor = this.ForeColor = this.TransparencyKey = DarkUI.Config.Colors.BlueBackground;
@@ -97,7 +102,6 @@ namespace SensorConfigPlugin
             this.compassStopButton.Enabled = startedCalibration;
             this.airspeedCalibrateButton.Enabled = !startedCalibration;
             this.airspeedStopButton.Enabled = startedCalibration;
-            this.navigationTabControl.Enabled = !startedCalibration;
         }
 
         // sets the picture of one side to the given colour
@@ -150,6 +154,19 @@ namespace SensorConfigPlugin
         public void UpdateGuideInfo(string text)
         {
             this.Invoke(new Action(() => this.guideInfoBox.Text = text));
+        }
+
+        // stops a running calibration when the window closes
+        private void SensorConfigUI_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (this.activeCalibration != null)
+                this.activeCalibration.StopCalibrate();
+        }
+
+        // releases what the window holds
+        private void OnFormClosed(object sender, FormClosedEventArgs e)
+        {
+            this.components.Dispose();
         }
     }
 }

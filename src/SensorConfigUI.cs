@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace SensorConfigPlugin
 {
-    public partial class SensorConfigUI : DarkDocument
+    public partial class SensorConfigUI : DarkDocument, ICalibrationParent
     {
         private enum CALIBRATION_MODE
         {

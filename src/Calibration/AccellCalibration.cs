@@ -15,14 +15,14 @@ namespace SensorConfigPlugin.Calibration
     {
         private Dictionary<string, bool> calibratedSide = new Dictionary<string, bool>();
 
-        private SensorConfigUI parentReference;
+        private ICalibrationParent parentReference;
 
         private bool calibrationStarted;
         private bool calibrationMessagesend;
 
         private System.Windows.Forms.Timer calibrationTimer;
 
-        public AccellCalibration(SensorConfigUI parent)
+        public AccellCalibration(ICalibrationParent parent)
         {
             this.parentReference = parent;
             calibrationStarted = false;

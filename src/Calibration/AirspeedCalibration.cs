@@ -17,7 +17,7 @@ namespace SensorConfigPlugin.Calibration
             "Otherwise click Calibrate and keep the sensor sheltered until you are asked to blow.";
         private const string TextBlow = "Now blow briefly into the front hole of the sensor, without touching it.";
 
-        private readonly SensorConfigUI parentReference;
+        private readonly ICalibrationParent parentReference;
 
         private gdGCS.GDMavlink.MAVConnection connection;
 
@@ -30,7 +30,7 @@ namespace SensorConfigPlugin.Calibration
         // negative pressure was seen when blowing, that clears the zero in the autopilot
         private bool negativePressure;
 
-        public AirspeedCalibration(SensorConfigUI parent)
+        public AirspeedCalibration(ICalibrationParent parent)
         {
             this.parentReference = parent;
         }

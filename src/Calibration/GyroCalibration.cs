@@ -8,12 +8,12 @@ namespace SensorConfigPlugin.Calibration
 {
     public class GyroCalibration: ICalibration
     {
-        private SensorConfigUI parentReference;
+        private ICalibrationParent parentReference;
 
         private bool calibrationStarted;
         private bool calibrationMessagesend;
 
-        public GyroCalibration(SensorConfigUI parent)
+        public GyroCalibration(ICalibrationParent parent)
         {
             parentReference = parent;
         }

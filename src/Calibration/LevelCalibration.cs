@@ -8,9 +8,9 @@ namespace SensorConfigPlugin.Calibration
 {
     public class LevelCalibration : ICalibration
     {
-        private SensorConfigUI parentReference;
+        private ICalibrationParent parentReference;
 
-        public LevelCalibration(SensorConfigUI parent)
+        public LevelCalibration(ICalibrationParent parent)
         {
             parentReference = parent;
         }
