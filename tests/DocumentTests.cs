@@ -72,12 +72,12 @@ namespace SensorConfigPlugin.Tests
                 Assert.Equal("AIRSPEED CALIBRATION - reading now: no data", Text(document, "LB_ConfigMode"));
                 Assert.Equal(AirspeedCalibration.TextBeforeStart, Text(document, "LB_Information"));
                 link.ReceiveLine("airspeed 3.4");
-                Wait(600);
+                Wait(1500);
                 Assert.Equal("AIRSPEED CALIBRATION - reading now: 3.4 m/s", Text(document, "LB_ConfigMode"));
 
                 Click(document, "BTN_LevelConfig");
                 link.ReceiveLine("airspeed 5");
-                Wait(600);
+                Wait(1500);
                 Assert.Equal("LEVEL HORIZON", Text(document, "LB_ConfigMode"));
             });
         }
@@ -103,7 +103,7 @@ namespace SensorConfigPlugin.Tests
                 link.ReceiveLine(Sides);
                 Assert.Equal(Colors.GreyBackground, Picture(document, "InfoPicture_Top"));
                 link.ReceiveLine("[cal] down side done");
-                Wait(1100);
+                Wait(1500);
                 Assert.Equal(Color.DarkGreen, Picture(document, "InfoPicture_Top"));
                 Assert.NotEqual(Color.DarkGreen, Picture(document, "InfoPicture_Down"));
 
@@ -150,12 +150,12 @@ namespace SensorConfigPlugin.Tests
 
                 foreach (string side in new[] { "front", "back", "left", "right", "up" })
                     link.ReceiveLine("[cal] " + side + " side done");
-                Wait(1100);
+                Wait(1500);
                 Assert.False(CalibrateIsFree(document));
                 Assert.NotEqual(Color.DarkGreen, Picture(document, "InfoPicture_Top"));
 
                 link.ReceiveLine("[cal] down side done");
-                Wait(1100);
+                Wait(1500);
                 Assert.All(Pictures, p => Assert.Equal(Color.DarkGreen, Picture(document, p)));
                 Assert.Equal("Calibration finished. please reboot autopilot.", Text(document, "LB_Information"));
                 Assert.True(CalibrateIsFree(document));

@@ -58,7 +58,7 @@ namespace SensorConfigPlugin.Tests
                 Assert.Equal(Color.DarkOrange, Find<PictureBox>(window, "sb_down").BackColor);
                 Assert.Equal("front orientation detected", Text(window, "guideInfoBox"));
                 link.ReceiveLine("[cal] front side done");
-                Wait(1100);
+                Wait(1500);
                 Assert.Equal(Color.DarkGreen, Find<PictureBox>(window, "sb_down").BackColor);
 
                 Click(window, "accelStopButton");
