@@ -290,6 +290,7 @@ namespace SensorConfigPlugin
             Text = "Sensor Configuration";
             BorderColor = navigationTabControl.TabPages[0].TabInactiveBackColor;
             Scale(new System.Drawing.SizeF(0.625f, 0.8125f));
+            ResumeLayout(false);
             PerformLayout();
             ((System.ComponentModel.ISupportInitialize)this.sb_top).EndInit();
             ((System.ComponentModel.ISupportInitialize)this.sb_bottom).EndInit();

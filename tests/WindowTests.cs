@@ -36,6 +36,9 @@ namespace SensorConfigPlugin.Tests
                 Assert.StartsWith("Select the calibration you want to perform.", Text(window, "guideInfoBox"));
                 Assert.All(new[] { "sb_top", "sb_bottom", "sb_left", "sb_right", "sb_up", "sb_down" },
                     p => Assert.True(Find<PictureBox>(window, p).Visible));
+                int pictureWidth = Find<PictureBox>(window, "sb_top").Width;
+                window.Width += 100;
+                Assert.Equal(pictureWidth + 100, Find<PictureBox>(window, "sb_top").Width);
                 window.Close();
 
                 gdGCS.MainView.MavConnection = null;
