@@ -89,6 +89,11 @@ namespace SensorConfigPlugin.Tests
             {
                 var link = Connect();
                 var document = Calibrate("BTN_CompasConfig");
+                link.ReceiveLine("ack 2");
+                Assert.Equal("Calibration failed to start", Text(document, "LB_Information"));
+                Assert.True(CalibrateIsFree(document));
+
+                Click(document, "BTN_Calibrate");
                 Assert.Contains("COMMAND_LONG MAV_CMD_PREFLIGHT_CALIBRATION 0 1 0 0 0 0 0", Sent.ToString());
                 Assert.Equal("Calibration message send...", Text(document, "LB_Information"));
                 Assert.False(CalibrateIsFree(document));
@@ -120,6 +125,12 @@ namespace SensorConfigPlugin.Tests
             {
                 var link = Connect();
                 var document = Calibrate("BTN_GyroscopeConfig");
+                link.ReceiveLine("ack 4");
+                Assert.Equal("Calibration failed.", Text(document, "LB_Information"));
+                Assert.Equal(Color.DarkRed, Picture(document, "InfoPicture_Top"));
+                Assert.True(CalibrateIsFree(document));
+
+                Click(document, "BTN_Calibrate");
                 Assert.Contains("COMMAND_LONG MAV_CMD_PREFLIGHT_CALIBRATION 1 0 0 0 0 0 0", Sent.ToString());
                 Assert.False(CalibrateIsFree(document));
 
@@ -141,6 +152,11 @@ namespace SensorConfigPlugin.Tests
             {
                 var link = Connect();
                 var document = Calibrate("BTN_AccellConfig");
+                link.ReceiveLine("ack 4");
+                Assert.Equal("Calibration failed to start", Text(document, "LB_Information"));
+                Assert.True(CalibrateIsFree(document));
+
+                Click(document, "BTN_Calibrate");
                 Assert.Contains("COMMAND_LONG MAV_CMD_PREFLIGHT_CALIBRATION 0 0 0 0 1 0 0", Sent.ToString());
                 link.ReceiveLine("ack");
                 link.ReceiveLine(Sides);

@@ -150,6 +150,14 @@ namespace SensorConfigPlugin.Calibration
             {
                 if (ack.Command == MavCmd.MAV_CMD_PREFLIGHT_CALIBRATION)
                 {
+                    // the vehicle refused or failed the command
+                    if (ack.Result != MavResult.MAV_RESULT_ACCEPTED && ack.Result != MavResult.MAV_RESULT_IN_PROGRESS)
+                    {
+                        this.parentReference.UpdateGuideInfo("Calibration failed to start");
+                        StopCalibrate();
+                        return;
+                    }
+
                     if (calibrationStarted == false && calibrationMessagesend == true)
                         this.parentReference.UpdateGuideInfo("Calibration started...");
 

@@ -104,6 +104,15 @@ namespace SensorConfigPlugin.Calibration
                 if ( ack.Command != MavCmd.MAV_CMD_PREFLIGHT_CALIBRATION )
                     return;
 
+                // The UAV refused or failed the command, the calibration did not start
+                if ( ack.Result != MavResult.MAV_RESULT_ACCEPTED && ack.Result != MavResult.MAV_RESULT_IN_PROGRESS )
+                {
+                    parentReference.HighlightOrientationImage( SensorConfigUI.ORIENTATION_INFO.TOP , System.Drawing.Color.DarkRed );
+                    parentReference.UpdateGuideInfo( "Calibration failed." );
+                    StopCalibrate( );
+                    return;
+                }
+
                 // If we are here it means that we have a calibration acknowledgement from the UAV - the process has been started - so update the UI
                 if ( !calibrationStarted && calibrationMessagesend )
                 {
