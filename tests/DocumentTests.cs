@@ -179,13 +179,20 @@ namespace SensorConfigPlugin.Tests
         }
 
         [Fact]
-        public void Level_SendsItsCommandAndSucceeds()
+        public void Level_SucceedsOnlyWhenTheVehicleAccepts()
         {
             Ui.Run(() =>
             {
-                Connect();
+                var link = Connect();
                 var document = Calibrate("BTN_LevelConfig");
                 Assert.Contains("COMMAND_LONG MAV_CMD_PREFLIGHT_CALIBRATION 0 0 0 0 2 0 0", Sent.ToString());
+                Assert.Equal("Please level UAV and hold still...", Text(document, "LB_Information"));
+                link.ReceiveLine("ack 2");
+                Assert.Equal("Calibration failed (MAV_RESULT_DENIED).", Text(document, "LB_Information"));
+                Assert.Equal(Color.DarkRed, Picture(document, "InfoPicture_Top"));
+
+                Click(document, "BTN_Calibrate");
+                link.ReceiveLine("ack");
                 Assert.Equal("Calibration succesfull.", Text(document, "LB_Information"));
                 Assert.Equal(Color.DarkGreen, Picture(document, "InfoPicture_Top"));
             });

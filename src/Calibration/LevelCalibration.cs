@@ -41,7 +41,8 @@ namespace SensorConfigPlugin.Calibration
             parentReference.UpdateGuideInfo( "Please level UAV and hold still..." );
             try
             {
-                MainView.MavConnection.DoCommandFast(
+                // the result is shown once the UAV answers the command
+                MainView.MavConnection.DoCommand(
                     MavCmd.MAV_CMD_PREFLIGHT_CALIBRATION ,
                     0 ,
                     0 ,
@@ -49,12 +50,23 @@ namespace SensorConfigPlugin.Calibration
                     0 ,
                     2 ,
                     0 ,
-                    0
-                );
+                    0 ,
+                    1 ,
+                    result =>
+                    {
+                        if ( result != MavResult.MAV_RESULT_ACCEPTED )
+                        {
+                            parentReference.UpdateGuideInfo( $"Calibration failed ({result})." );
+                            parentReference.HighlightOrientationImage( SensorConfigUI.ORIENTATION_INFO.TOP , System.Drawing.Color.DarkRed );
+                            return;
+                        }
 
-                parentReference.HighlightOrientationImage( SensorConfigUI.ORIENTATION_INFO.TOP , null );
-                parentReference.UpdateGuideInfo( "Calibration succesfull." );
-                parentReference.HighlightOrientationImage( SensorConfigUI.ORIENTATION_INFO.TOP , System.Drawing.Color.DarkGreen );
+                        parentReference.HighlightOrientationImage( SensorConfigUI.ORIENTATION_INFO.TOP , null );
+                        parentReference.UpdateGuideInfo( "Calibration succesfull." );
+                        parentReference.HighlightOrientationImage( SensorConfigUI.ORIENTATION_INFO.TOP , System.Drawing.Color.DarkGreen );
+                    } ,
+                    false
+                );
             }
             catch
             {
