@@ -26,7 +26,7 @@ namespace SensorConfigPlugin
         private DarkButton airspeedStopButton;
         private DarkTextBox guideInfoBox;
         private System.Windows.Forms.PictureBox sensor_calibration;
-        void InitializeComponentInner()
+        void InitializeComponent()
         {
             SuspendLayout();
 
@@ -267,7 +267,7 @@ namespace SensorConfigPlugin
             this.sensor_calibration.TabIndex = 75;
             this.sensor_calibration.TabStop = false;
             //
-            // SensorConfigUI
+            // SensorConfigForm
             //
             AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -284,7 +284,7 @@ namespace SensorConfigPlugin
             Controls.Add(this.guideInfoBox);
             Controls.Add(this.navigationTabControl);
             Controls.Add(this.sensor_calibration);
-            this.FormClosing += SensorConfigUI_FormClosing;
+            this.FormClosing += SensorConfigForm_FormClosing;
             this.FormClosed += this.OnFormClosed;
             Name = "SensorConfigUI";
             Text = "Sensor Configuration";

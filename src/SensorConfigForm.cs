@@ -22,7 +22,7 @@ namespace SensorConfigPlugin
 
         public SensorConfigForm(IPluginInterface pluginInterface, string pluginPath)
         {
-            InitializeComponentInner();
+            InitializeComponent();
 
             if ( MainView.GetInstance().IsConnected == false)
             {
@@ -36,7 +36,7 @@ namespace SensorConfigPlugin
             this.pluginInterface = pluginInterface;
             this.pluginPath = pluginPath;
 
-            this.FormClosing += SensorConfigUI_FormClosing;
+            this.FormClosing += SensorConfigForm_FormClosing;
             // the tabs are locked while a calibration runs; a disabled tab control would lock its Stop buttons too
             this.navigationTabControl.Selecting += (s, e) => e.Cancel = !this.accelCalibrateButton.Enabled;
 
@@ -157,7 +157,7 @@ namespace SensorConfigPlugin
         }
 
         // stops a running calibration when the window closes
-        private void SensorConfigUI_FormClosing(object sender, FormClosingEventArgs e)
+        private void SensorConfigForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.activeCalibration != null)
                 this.activeCalibration.StopCalibrate();
