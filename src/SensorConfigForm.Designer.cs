@@ -263,7 +263,7 @@ namespace SensorConfigPlugin
             this.sensor_calibration.Location = new System.Drawing.Point(342, 132);
             this.sensor_calibration.Name = "sensor_calibration";
             this.sensor_calibration.Size = new System.Drawing.Size(122, 103);
-            this.sensor_calibration.Image = ((System.Drawing.Image)(Properties.Resources.sensor_calibration));
+            this.sensor_calibration.Image = Properties.Resources.sensor_calibration;
             this.sensor_calibration.TabIndex = 75;
             this.sensor_calibration.TabStop = false;
             //

@@ -90,7 +90,7 @@ namespace SensorConfigPlugin.Calibration
                     StopCalibrate();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 StopCalibrate();
             }

@@ -77,7 +77,7 @@ namespace SensorConfigPlugin.Calibration
                 if (calibrationStarted)
                     this.parentReference.UpdateGuideInfo("Calibration started...");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 StopCalibrate();
             }

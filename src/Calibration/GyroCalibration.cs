@@ -91,7 +91,7 @@ namespace SensorConfigPlugin.Calibration
 
         private void MAV_OnPacketReceived( object sender , MavLinkPacketBase e )
         {
-            var packet = e.Message as UasMessage;
+            var packet = e.Message;
             // Those are the Acknowledgment messages that the UAV are sending back
             // We want only the StatusText implications ( ignore the Command that we send i.e. the Acknowledge, not the StatusText )
 
