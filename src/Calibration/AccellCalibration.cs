@@ -111,7 +111,7 @@ namespace SensorConfigPlugin.Calibration
 
         private void CalibrationTimer_Tick(object sender, EventArgs e)
         {
-            bool allSidesCalibrated = false;
+            bool sidePending = false;
 
             lock (calibratedSide)
             {
@@ -142,13 +142,13 @@ namespace SensorConfigPlugin.Calibration
                         }
                     }
                     else
-                        allSidesCalibrated = true;
+                        sidePending = true;
 
                 }
             }
 
             // stop timer after all orientations are calibrated
-            if (!allSidesCalibrated)
+            if (!sidePending)
             {
                 StopCalibrate();
                 this.parentReference.UpdateGuideInfo("Calibration finished. please reboot autopilot.");

@@ -97,7 +97,7 @@ namespace SensorConfigPlugin.Calibration
 
         private void CalibrationTimer_Tick(object sender, EventArgs e)
         {
-            bool allSidesCalibrated = false;
+            bool sidePending = false;
 
             lock (calibratedSide)
             {
@@ -128,12 +128,12 @@ namespace SensorConfigPlugin.Calibration
                         }
                     }
                     else
-                        allSidesCalibrated = true;
+                        sidePending = true;
                 }
             }
 
             // stop timer after all orientations are calibrated
-            if ( allSidesCalibrated == false)
+            if ( sidePending == false)
             {
                 StopCalibrate();
                 this.parentReference.UpdateGuideInfo("Calibration finished. please reboot autopilot.");
