@@ -31,7 +31,7 @@ namespace SensorConfigPlugin
                     _currentCalibrationMode = value;
                     SetCalibrationMode(_currentCalibrationMode);
                     if (value == CALIBRATION_MODE.AIRSPEED)
-                        UpdateGuideInfo("Keep all air movement away from the airspeed sensor: indoors, or with a loose cover or a cupped hand, without touching or blocking its holes.\nA reading below 2 m/s is correct and needs no calibration. Otherwise click Calibrate and keep the sensor sheltered until you are asked to blow.");
+                        UpdateGuideInfo(AirspeedCalibration.TextBeforeStart);
                     else
                         UpdateGuideInfo("Calibration tool may ask you to place your autopilot on each edge. \nPlease place your vehicle flat and level and click button Calibate");
                 }
